@@ -19,7 +19,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
     /// <summary>
     /// Same download path as CopyWorker; only the drag data differs, marking the items as cut.
     /// </summary>
-    class CutWorker : CopyWorker
+    public class CutWorker : CopyWorker
     {
         public CutWorker(ctrlBaseTreeList<NewRecordingEventArgs> treeList, EntityBase fromEntity)
             : base(treeList, fromEntity) { }

@@ -1,0 +1,8 @@
+namespace PELDEBEX.Client.Framework
+{
+    public enum CopyType
+    {
+        Copy,
+        Cut
+    }
+}
