@@ -40,12 +40,14 @@ namespace PELDEBEX.ServerCluster.Common
             EntityId = entityId;
             ItemType = itemType;
             ItemId = itemId;
+            Direction = direction;
         }
 
         public EntityType EntityType { get; }
         public int EntityId { get; }
         public ItemType ItemType { get; }
         public int ItemId { get; }
+        public ItemDirection Direction { get; }
     }
 
     public delegate void ProgressEventDlg(object sender, FileTransferEventArgs args);

@@ -7,11 +7,13 @@ namespace PELDEBEX.Client.Framework.Recording.Action.DragItems
     {
         public DragItem(string source, T[] items, CopyType copyType, EntityBase fromEntity)
         {
+            Source = source;
             Items = items;
             CopyType = copyType;
             FromEntity = fromEntity;
         }
 
+        public string Source { get; }
         public T[] Items { get; }
         public CopyType CopyType { get; }
         public EntityBase FromEntity { get; }

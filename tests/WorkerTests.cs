@@ -40,9 +40,6 @@ namespace PELDEBEX.Client.Recording.ListPanel
         private static ItemRelation Relation(EntityBase entity, int id) =>
             new ItemRelation(entity.EntityType, entity.Id, ItemType.RECORDING, id, ItemDirection.NONE);
 
-        private CopyWorker Worker(CopyType copyType) =>
-            copyType == CopyType.Cut ? new CutWorker(m_treeList, m_department) : new CopyWorker(m_treeList, m_department);
-
         [Fact]
         public void CommentIsSavedOnTheServer()
         {
@@ -53,7 +50,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
         [Fact]
         public void CopyReadsEachRecordingIntoAFile()
         {
-            CopyWorker worker = Worker(CopyType.Copy);
+            var worker = new CopyWorker(m_treeList, m_department);
             string progress = "";
             worker.WorkerProgress += (sender, e) => progress += $"{e.Message} {e.BytesTransferred}/{e.BytesTotal}, ";
 
@@ -70,7 +67,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
         [Fact]
         public void CancelFromAProgressReportStopsTheCopy()
         {
-            CopyWorker worker = Worker(CopyType.Copy);
+            var worker = new CopyWorker(m_treeList, m_department);
             worker.WorkerProgress += (sender, e) => worker.Cancel();
 
             Assert.Throws<OperationCanceledException>(() => worker.Copy(m_items));
@@ -98,7 +95,8 @@ namespace PELDEBEX.Client.Recording.ListPanel
         [InlineData(CopyType.Cut, DialogResult.Yes, true, "Recording \"Call 1\" is already in unit \"North\".", true)]
         public void DropOnAUnit(CopyType copyType, DialogResult answer, bool alreadyInUnit, string message, bool stays)
         {
-            DataObject data = Worker(copyType).Copy(new[] { m_items[0] });
+            CopyWorker copier = copyType == CopyType.Cut ? new CutWorker(m_treeList, m_department) : new CopyWorker(m_treeList, m_department);
+            DataObject data = copier.Copy(new[] { m_items[0] });
             if (alreadyInUnit)
                 m_server.Link(Relation(m_unit, 1));
             var mover = new AnsweringMoveWorker(m_treeList) { Answer = answer };
