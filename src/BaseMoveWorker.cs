@@ -25,7 +25,7 @@ namespace PELDEBEX.Client.Base.ListPanel
         }
 
         protected abstract string GetDuplicateString(TArgs args);
-        protected abstract string GetConfitmMoveString(TArgs args);
+        protected abstract string GetConfirmMoveString(TArgs args);
         protected abstract ItemRelation[] GetRelations(TArgs args);
 
         protected abstract TreeListHandler<TArgs> TreeListHandler { get; }
@@ -47,7 +47,7 @@ namespace PELDEBEX.Client.Base.ListPanel
                     ShowMessage(GetDuplicateString(item), MessageBoxButtons.OK);
                     continue;
                 }
-                if (ShowMessage(GetConfitmMoveString(item), MessageBoxButtons.YesNo) != DialogResult.Yes)
+                if (ShowMessage(GetConfirmMoveString(item), MessageBoxButtons.YesNo) != DialogResult.Yes)
                     continue;
                 if (drag.CopyType == CopyType.Cut)
                 {

@@ -33,7 +33,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
         /// Asks the user to confirm the move, using the same three arguments as the duplicate
         /// message.
         /// </summary>
-        protected override string GetConfitmMoveString(NewRecordingEventArgs args)
+        protected override string GetConfirmMoveString(NewRecordingEventArgs args)
         {
             var m = string.Format(LanguageService.GetString("Dialog.Recording.4"),
                 args.Recording.Name,
