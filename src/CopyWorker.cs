@@ -45,7 +45,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
             // Subscribing only for this read keeps progress from other reads out of this worker's
             // report; the finally block removes the same handler even when the read throws.
             if (ifRaiseProgress)
-                m_itemDB.OnProgress += new ProgressEventDlg(m_recordingDB_OnProgress);
+                m_itemDB.OnProgress += m_itemDB_OnProgress;
 
             try
             {
@@ -57,11 +57,11 @@ namespace PELDEBEX.Client.Recording.ListPanel
             finally
             {
                 if (ifRaiseProgress)
-                    m_itemDB.OnProgress -= new ProgressEventDlg(m_recordingDB_OnProgress);
+                    m_itemDB.OnProgress -= m_itemDB_OnProgress;
             }
         }
 
-        void m_recordingDB_OnProgress(object sender, FileTransferEventArgs args)
+        void m_itemDB_OnProgress(object sender, FileTransferEventArgs args)
         {
             base.OnWorkerProgress(args.BytesTransferred, args.BytesTotal, args.Message);
         }
