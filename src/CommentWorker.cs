@@ -35,8 +35,7 @@ namespace PELDEBEX.Client.Recording.ListPanel
         /// </summary>
         protected override NewRecordingEventArgs Update(NewRecordingEventArgs args, ItemNew itemNew)
         {
-            var comment = m_itemDB.Update(args.Recording, itemNew);
-            args.Recording = comment;
+            args.Recording = m_itemDB.Update(args.Recording, itemNew);
             return args;
         }
     }

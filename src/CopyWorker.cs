@@ -49,10 +49,8 @@ namespace PELDEBEX.Client.Recording.ListPanel
 
             try
             {
-                RecordingLong tempLong  = m_itemDB.Read(args.ItemId);
-
                 // The returned path is the temporary file the read produced.
-                return tempLong.TempLoc;
+                return m_itemDB.Read(args.ItemId).TempLoc;
             }
             finally
             {

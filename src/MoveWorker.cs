@@ -35,11 +35,10 @@ namespace PELDEBEX.Client.Recording.ListPanel
         /// </summary>
         protected override string GetConfirmMoveString(NewRecordingEventArgs args)
         {
-            var m = string.Format(LanguageService.GetString("Dialog.Recording.4"),
+            return string.Format(LanguageService.GetString("Dialog.Recording.4"),
                 args.Recording.Name,
                 Library.ClientLibrary.Entity.GetCurrentEntityName(m_associateArgs.MoveToEntity.EntityType, true),
                 m_associateArgs.MoveToEntity.Name);
-            return m;
         }
 
         /// <summary>
