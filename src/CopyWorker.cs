@@ -71,18 +71,18 @@ namespace PELDEBEX.Client.Recording.ListPanel
             m_itemDB.CancelFileUpload();
         }
 
-        protected override DataObject GetDragObj(System.Collections.Generic.IList<NewRecordingEventArgs> args)
+        protected override DataObject GetDragObj(IList<NewRecordingEventArgs> args)
         {
             // Copying into an array gives the drag item a snapshot; later changes to the caller's
             // list do not reach it. An empty list yields an empty array.
-            NewRecordingEventArgs[] _argsEvent = new NewRecordingEventArgs[args.Count];
+            NewRecordingEventArgs[] items = new NewRecordingEventArgs[args.Count];
 
             for (int i = 0; i < args.Count; i++)
             {
-                _argsEvent[i] = args[i];
+                items[i] = args[i];
             }
 
-            RecordingDragItem dragItem = new RecordingDragItem("Recording.ListPanel.Modules.ctrlRecordingList", _argsEvent, CopyType.Copy, m_fromEntity);
+            RecordingDragItem dragItem = new RecordingDragItem("Recording.ListPanel.Modules.ctrlRecordingList", items, CopyType.Copy, m_fromEntity);
             DataObject dataObj = new DataObject();
             // Keyed by the drag item type so a drop target can fetch it with that same type.
             dataObj.SetData(typeof(RecordingDragItem), dragItem);

@@ -24,18 +24,18 @@ namespace PELDEBEX.Client.Recording.ListPanel
         public CutWorker(ctrlBaseTreeList<NewRecordingEventArgs> treeList, EntityBase fromEntity)
             : base(treeList, fromEntity) { }
 
-        protected override DataObject GetDragObj(System.Collections.Generic.IList<NewRecordingEventArgs> args)
+        protected override DataObject GetDragObj(IList<NewRecordingEventArgs> args)
         {
-            NewRecordingEventArgs[] _argsEvent = new NewRecordingEventArgs[args.Count];
+            NewRecordingEventArgs[] items = new NewRecordingEventArgs[args.Count];
 
             for (int i = 0; i < args.Count; i++)
             {
-                _argsEvent[i] = args[i];
+                items[i] = args[i];
             }
 
             // CopyType.Cut tells the drop target to treat this as a move rather than a copy; the
             // source identifier and entity match CopyWorker.
-            RecordingDragItem dragItem = new RecordingDragItem("Recording.ListPanel.Modules.ctrlRecordingList", _argsEvent, CopyType.Cut, m_fromEntity);
+            RecordingDragItem dragItem = new RecordingDragItem("Recording.ListPanel.Modules.ctrlRecordingList", items, CopyType.Cut, m_fromEntity);
             DataObject dataObj = new DataObject();
             dataObj.SetData(typeof(RecordingDragItem), dragItem);
 
